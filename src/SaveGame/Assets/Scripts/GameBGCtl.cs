@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class GameBGCtl : MonoBehaviour {
+    
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+        
+	}
+}
