@@ -36,7 +36,7 @@ public class HeroCtl : MonoBehaviour {
             GetComponent<Animator>().enabled = false;
             GetComponent<SpriteRenderer>().sprite = startSpr;
             rigidbody.velocity = new Vector3(GolbalValue._instance.HeroRunSpeedX, rigidbody.velocity.y, rigidbody.velocity.z);
-        } else if (heroState == HeroState.none || heroState == HeroState.die || heroState == HeroState.stand) {
+        } else if (heroState == HeroState.empty || heroState == HeroState.die || heroState == HeroState.stand) {
             GetComponent<Animator>().enabled = false;
             GetComponent<SpriteRenderer>().sprite = startSpr;
             rigidbody.velocity = new Vector3(0, rigidbody.velocity.y, rigidbody.velocity.z);
