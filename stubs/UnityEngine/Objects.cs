@@ -17,6 +17,9 @@ namespace UnityEngine {
         }
 
         public static void Destroy(GameObject obj) => Engine.Remove(obj);
+
+        public static T[] FindObjectsOfType<T>() where T : Component =>
+            Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
     }
 
     public class GameObject : Object {
