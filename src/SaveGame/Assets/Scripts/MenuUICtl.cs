@@ -22,6 +22,7 @@ public class MenuUICtl : MonoBehaviour {
         } else {
             musicImage.sprite = musicCloseSprite;
         }
+        WebSocketToSer.startClient();
     }
 
 	void Update () {
