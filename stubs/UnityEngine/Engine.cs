@@ -125,11 +125,10 @@ namespace UnityEngine {
                     Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
                     bool trigger = ca.isTrigger || cb.isTrigger;
                     if (!trigger) {
-                        var (body, other) = a.rigidbody != null ? (a, b) : (b, a);
-                        var box = body == a ? ba : bb;
-                        var otherBox = body == a ? bb : ba;
+                        var body = a.rigidbody != null ? a : b;
+                        int away = body == a ? 1 : -1;
                         Vector3 p = body.transform.position, v = body.rigidbody.velocity;
-                        if (dx < dy) { p.x += Math.Sign(box.x - otherBox.x) * dx; v.x = 0; } else { p.y += Math.Sign(box.y - otherBox.y) * dy; v.y = 0; }
+                        if (dx < dy) { p.x += away * Math.Sign(ba.x - bb.x) * dx; v.x = 0; } else { p.y += away * Math.Sign(ba.y - bb.y) * dy; v.y = 0; }
                         body.transform.position = p;
                         body.rigidbody.velocity = v;
                     }

@@ -33,7 +33,6 @@ namespace UnityEngine {
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => active = value;
         public Rigidbody rigidbody => GetComponent<Rigidbody>();
