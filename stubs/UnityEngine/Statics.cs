@@ -49,7 +49,7 @@ namespace UnityEngine {
 
     // Kept in a file beside the program, so that the values survive a restart.
     public static class PlayerPrefs {
-        public static string path = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        static readonly string path = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
         static Dictionary<string, int> values;
 
         static Dictionary<string, int> Values => values ??= File.Exists(path)
