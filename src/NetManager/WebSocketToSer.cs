@@ -20,8 +20,7 @@ public class WebSocketToSer
             webSocket.OnClose += OnClose;
             JsonData jsonData = new JsonData();
             jsonData["type"] = "login";
-            String jsonStr = jsonData.ToJson();
-            webSocket.Send(jsonStr);
+            webSocket.Send(jsonData.ToJson());
             Debug.Log("完毕连接");
         }
        

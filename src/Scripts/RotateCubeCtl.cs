@@ -29,8 +29,7 @@ public class RotateCubeCtl : MonoBehaviour
 
             this.transform.Rotate(0, 0, -90 * Time.deltaTime * 4);
             if (this.transform.rotation.eulerAngles.z <= desAngle) {
-                Quaternion desQ;
-                desQ = this.transform.rotation;
+                Quaternion desQ = this.transform.rotation;
                 desQ.eulerAngles = new Vector3(desQ.eulerAngles.x, desQ.eulerAngles.y, desAngle);
                 this.transform.rotation = desQ;
                 isNeedRotate = false;

@@ -41,7 +41,7 @@ public class UserData
             PlayerPrefs.SetInt("maxscore3", 0);
             PlayerPrefs.SetInt("isOpenMusic", 1);
         }
-        return PlayerPrefs.GetInt("isOpenMusic") == 1 ? true : false;
+        return PlayerPrefs.GetInt("isOpenMusic") == 1;
 
     }
 
