@@ -33,8 +33,8 @@ public class BaCubeCheck : MonoBehaviour {
             
         } else {
             //成功
-            if (HeroCtl._instance.transform.transform.position.x > CubeNext.transform.position.x + CubeNext.transform.localScale.x / 2 - 0.3f) {
-                HeroCtl._instance.transform.transform.position = new Vector3(CubeNext.transform.position.x + CubeNext.transform.localScale.x / 2 - 0.3f, HeroCtl._instance.transform.transform.position.y, HeroCtl._instance.transform.transform.position.z);
+            if (HeroCtl._instance.transform.position.x > CubeNext.transform.position.x + CubeNext.transform.localScale.x / 2 - 0.3f) {
+                HeroCtl._instance.transform.position = new Vector3(CubeNext.transform.position.x + CubeNext.transform.localScale.x / 2 - 0.3f, HeroCtl._instance.transform.position.y, HeroCtl._instance.transform.position.z);
                 GameManager._instance.SetHeroState(HeroState.empty);
                 HeroCtl._instance.GetComponent<Animator>().enabled = false;
                 HeroCtl._instance.GetComponent<SpriteRenderer>().sprite = startSpr;
