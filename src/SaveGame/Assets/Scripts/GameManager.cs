@@ -7,8 +7,8 @@ public class GameManager : MonoBehaviour {
     public int currentLevel;
     private int life;
 
-    public void OffsetLife(int i) {
-        life = life + i;
+    public void OffsetLife(int offset) {
+        life = life + offset;
         UpdateUI();
         if (life < 0) {
             GolbalValue._instance.isGameOver = true;
